@@ -534,9 +534,8 @@ public class MazeGeneration : MonoBehaviour {
 				randX = Random.Range(0,XWidth);
 				randY = Random.Range(0,YWidth);
 			
-			// With int arguments Random.Range(0,2) returns only 0 or 1, so case 2 is never reached
-			// and the flag lands only on the lower two storeys.
-			switch(Random.Range(0,2))
+			// With int arguments the top is left out, so Random.Range(0,3) picks one of the three storeys.
+			switch(Random.Range(0,3))
 			{
 			case 0:
 				if(FloorA[randX,randY] == 1)
@@ -808,8 +807,8 @@ public class MazeGeneration : MonoBehaviour {
 		if(j == SpawnLocations.Count)
 			j = 0;
 		
-		// Int Random.Range(0,1) always returns 0, so only the y-first branch runs.
-		int Axis = Random.Range(0,1);
+		// Int Random.Range(0,2) returns 0 or 1: 0 walks y first, 1 walks x first.
+		int Axis = Random.Range(0,2);
 		int UpOrDown;
 		
 		

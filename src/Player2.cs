@@ -54,7 +54,15 @@ public class Player2 : MonoBehaviour
 	{
 		Movement();
 		Look();
+		GameOver();
     }
+	void GameOver()
+	{
+		if (GlobalValues.kills2 >= 5)
+		{
+			gameOver = true;
+		}
+	}
 	void Movement()
 	{
 

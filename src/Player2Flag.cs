@@ -58,6 +58,7 @@ public class Player2Flag : MonoBehaviour {
 
 		Movement ();
 		Look ();
+		GameOver ();
 		
 		//Add to global values for flag
 		if(hasFlag == true){
@@ -65,6 +66,12 @@ public class Player2Flag : MonoBehaviour {
 			// frame adds about 0.0167.
 			GlobalValues.score2+=1.0f * Time.deltaTime;
 		}
+	}
+
+	//Ends the match once this player has held the flag for 59 seconds
+	void GameOver () {
+		if (GlobalValues.score2 >= 59f)
+			gameOver = true;
 	}
 
 	//Movement portion of the script

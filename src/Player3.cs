@@ -56,6 +56,13 @@ public class Player3 : MonoBehaviour {
 		{
 			Movement ();
 			Look ();
+			GameOver ();
+		}
+
+	void GameOver ()
+		{
+			if (GlobalValues.kills3 >= 5)
+				gameOver = true;
 		}
 		
 	private void Movement()

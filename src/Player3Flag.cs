@@ -57,6 +57,7 @@ public class Player3Flag : MonoBehaviour {
 	void Update () {
 			Movement ();
 			Look ();
+			GameOver ();
 			
 			if(hasFlag == true){
 				// Adds one per second while carrying; the rate does not depend on frame rate.
@@ -64,6 +65,12 @@ public class Player3Flag : MonoBehaviour {
 			}
 		}
 		
+	void GameOver ()
+		{
+			if (GlobalValues.score3 >= 59F)
+				gameOver = true;
+		}
+
 	private void Movement()
 		{
 			CharacterController controller = GetComponent<CharacterController>();

@@ -56,6 +56,13 @@ public class Player4 : MonoBehaviour
         
         Look();
 
+        GameOver();
+    }
+
+    void GameOver()
+    {
+        if (GlobalValues.kills4 >= 5)
+            gameOver = true;
     }
 
     void Movement() {

@@ -60,10 +60,18 @@ public class Player4Flag : MonoBehaviour
         
         Look();
 
+        GameOver();
+
         // Adds one point per second of holding regardless of frame rate, so 2.5 s of holding adds
         // 2.5.
         if (hasFlag) GlobalValues.score4 += 1 * Time.deltaTime;
 
+    }
+
+    void GameOver()
+    {
+        if (GlobalValues.score4 >= 59F)
+            gameOver = true;
     }
 
     void Movement() {
