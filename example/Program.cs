@@ -44,7 +44,7 @@ public static class Program
 		else if (words[0] == "list")
 			foreach (var group in Engine.Scene.GroupBy(g => g.name).OrderBy(g => g.Key, StringComparer.Ordinal))
 				output.WriteLine(group.Key + " " + group.Count());
-		else if (GameObject.Find(words[1]) is GameObject target && target)
+		else if (GameObject.Find(words[1]) is GameObject target)
 		{
 			if (words[0] == "mouse")
 				target.SendMessage(words[2] == "enter" ? "OnMouseEnter" : words[2] == "exit" ? "OnMouseExit" : "OnMouseDown");
