@@ -27,7 +27,10 @@ public static class Program
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 			Run(line, Console.Out);
 		if (Engine.quit)
+		{
+			Report(Console.Out);
 			Console.WriteLine("quit");
+		}
 		return 0;
 	}
 
@@ -81,6 +84,12 @@ public static class Program
 			Engine.Frame();
 		foreach (Drawn d in Engine.drawn)
 			output.WriteLine(d.text != null ? $"label ({d.rect.x}, {d.rect.y}) {d.text}" : $"texture ({d.rect.x}, {d.rect.y}, {d.rect.width}, {d.rect.height})");
+		Report(output);
+	}
+
+	// Prints the sounds played and the levels loaded since the last report.
+	static void Report(TextWriter output)
+	{
 		foreach (AudioClip clip in Engine.sounds)
 			output.WriteLine("sound " + clip.name);
 		foreach (string level in Engine.loaded)
@@ -179,6 +188,7 @@ public static class Program
 		player.AddComponent<CharacterController>();
 		player.AddComponent<Rigidbody>();
 		player.AddComponent<Collider>();
+		player.AddComponent<Player_Behaviour>();
 		var deadSpawn = new GameObject("DeadSpawn");
 		deadSpawn.transform.parent = player.transform;
 		new GameObject("Shotgun").transform.parent = player.transform;

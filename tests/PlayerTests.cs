@@ -107,10 +107,14 @@ public class PlayerTests : Game
 	[Fact]
 	public void PlayerBehaviourStartSetsBothHealthsTo100()
 	{
-		var behaviour = new GameObject("Behaviour").AddComponent<Player_Behaviour>();
-		behaviour.setTotalHealth(20);
-		behaviour.setCurrentHealth(5);
-		Run("frames 1");
+		// The respawned player is copied from the prefab with these values, and its Start resets them.
+		var prefab = Find("Maze").GetComponent<MazeGeneration>().PlayerOnePrefab.GetComponent<Player_Behaviour>();
+		prefab.setTotalHealth(20);
+		prefab.setCurrentHealth(5);
+		for (int i = 0; i < 10; i++)
+			Run("hit Player1(Clone) Bullet2");
+		Run("frames 3");
+		var behaviour = Find("Player1(Clone)").GetComponent<Player_Behaviour>();
 		Assert.Equal(100, behaviour.getTotalHealth());
 		Assert.Equal(100, behaviour.getCurrentHealth());
 	}
