@@ -54,7 +54,7 @@ public static class Program
 			else if (words[0] == "hit")
 				target.SendMessage("OnCollisionEnter", new Collision(Other(words[2]), new Vector3(0, 0, words.Length > 3 ? float.Parse(words[3], CultureInfo.InvariantCulture) : 10)));
 			else if (words[0] == "part")
-				target.SendMessage("OnCollisionExit", new Collision(Other(words[2]), Vector3.zero));
+				target.SendMessage("OnCollisionExit", new Collision(Other(words[2]), Vector3.zero, true));
 			else if (words[0] == "show")
 				output.WriteLine(target.name + " at " + target.transform.position + " angles " + target.transform.localEulerAngles
 					+ " parent " + (target.transform.parent ? target.transform.parent.name : "none")

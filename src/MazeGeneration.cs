@@ -666,10 +666,8 @@ public class MazeGeneration : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Carves one rectangle on each storey. The sides run from the centre minus half the length up
-	/// to the centre plus half the length, without the upper end, so the int halving gives even
-	/// sizes only: length 3 or 2 both cover 2 cells, and length 1 covers none. Cells off the grid
-	/// are skipped.
+	/// Carves one rectangle on each storey. Each side starts at the centre minus half the length
+	/// (int halving) and covers length cells. Cells off the grid are skipped.
 	/// </summary>
 	void CarveRoom()
 	{
@@ -688,9 +686,9 @@ public class MazeGeneration : MonoBehaviour {
 		Xlength = Random.Range(RoomMinSize, RoomMaxSize);
 		Ylength = Random.Range(RoomMinSize, RoomMaxSize);
 		
-		for(int i = Xroom - Xlength/2; i < Xroom + Xlength/2; i++)
+		for(int i = Xroom - Xlength/2; i < Xroom - Xlength/2 + Xlength; i++)
 		{
-			for(int j = Yroom - Ylength /2; j < Yroom + Ylength/2; j++)
+			for(int j = Yroom - Ylength /2; j < Yroom - Ylength /2 + Ylength; j++)
 			{
 				if(i >= 0 && j >= 0 && i < XWidth && j < YWidth)
 				{
@@ -706,9 +704,9 @@ public class MazeGeneration : MonoBehaviour {
 		Xlength = Random.Range(RoomMinSize, RoomMaxSize);
 		Ylength = Random.Range(RoomMinSize, RoomMaxSize);
 		
-		for(int i = Xroom - Xlength/2; i < Xroom + Xlength/2; i++)
+		for(int i = Xroom - Xlength/2; i < Xroom - Xlength/2 + Xlength; i++)
 		{
-			for(int j = Yroom - Ylength /2; j < Yroom + Ylength/2; j++)
+			for(int j = Yroom - Ylength /2; j < Yroom - Ylength /2 + Ylength; j++)
 			{
 				if(i >= 0 && j >= 0 && i < XWidth && j < YWidth)
 				{
@@ -724,9 +722,9 @@ public class MazeGeneration : MonoBehaviour {
 		Xlength = Random.Range(RoomMinSize, RoomMaxSize);
 		Ylength = Random.Range(RoomMinSize, RoomMaxSize);
 		
-		for(int i = Xroom - Xlength/2; i < Xroom + Xlength/2; i++)
+		for(int i = Xroom - Xlength/2; i < Xroom - Xlength/2 + Xlength; i++)
 		{
-			for(int j = Yroom - Ylength /2; j < Yroom + Ylength/2; j++)
+			for(int j = Yroom - Ylength /2; j < Yroom - Ylength /2 + Ylength; j++)
 			{
 				if(i >= 0 && j >= 0 && i < XWidth && j < YWidth)
 				{

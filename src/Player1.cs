@@ -204,9 +204,9 @@ public class Player1 : MonoBehaviour
 	void OnGUI () 
 	{
 		// Both divisions are integer divisions. For a 1920x1080 screen and a 32x32 crosshair this
-		// gives x = 480 - 8 = 472 and y = 270 - 8 = 262, in the upper-left quarter.
-		float s_Width = Screen.width/4 - crosshairImage.width/4;
-		float s_Height = Screen.height/4 - crosshairImage.height/4;
+		// gives x = 480 - 16 = 464 and y = 270 - 16 = 254, centred on the upper-left quarter.
+		float s_Width = Screen.width/4 - crosshairImage.width/2;
+		float s_Height = Screen.height/4 - crosshairImage.height/2;
 		
 		GUI.skin = customSkin;
 		GUI.color = Color.red;
@@ -219,8 +219,8 @@ public class Player1 : MonoBehaviour
 			GUI.Label (new Rect( (float)(Screen.width/2) - 350, 80, 600, 70), "Player 1 Wins with " + GlobalValues.kills1 +" kills!");
 			GUI.Label (new Rect( (float)(Screen.width/2) - 380, 100, 600, 70), "Press Escape to go to Main Menu");
 			// A timeScale of 0 makes deltaTime 0, which stops movement and gravity until Escape
-			// resets it.
-			Time.timeScale = 0;
+			// resets it. OnGUI runs after Update, so on Escape it stays 1 for the menu.
+			Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;
 		}
 	}
 

@@ -136,12 +136,10 @@ public class Player1Flag : MonoBehaviour
 	void OnCollisionExit(Collision collision)
 	{
 		// Ending contact with any Flag-tagged collider clears hasFlag, and the score stops rising.
-		foreach (var contact in collision.contacts) 
-		{		
-			if(contact.otherCollider.CompareTag("Flag"))
-			{
-				hasFlag = false;
-			}
+		// A contact that ends carries no contact points, so the collider itself is checked.
+		if(collision.collider.CompareTag("Flag"))
+		{
+			hasFlag = false;
 		}
 	}
  	
@@ -230,8 +228,8 @@ public class Player1Flag : MonoBehaviour
 	}
 	void OnGUI () 
 	{
-		float s_Width = Screen.width/4 - crosshairImage.width/4;
-		float s_Height = Screen.height/4 - crosshairImage.height/4;
+		float s_Width = Screen.width/4 - crosshairImage.width/2;
+		float s_Height = Screen.height/4 - crosshairImage.height/2;
 		
 		GUI.skin = customSkin;
 		GUI.color = Color.red;
@@ -262,8 +260,9 @@ public class Player1Flag : MonoBehaviour
 		{
 			GUI.Label (new Rect( (float)(Screen.width/2) - 370, 80, 600, 70), "Player 1 Wins with " + roundedSeconds +" seconds!");
 			GUI.Label (new Rect( (float)(Screen.width/2) - 380, 100, 600, 70), "Press Escape to go to Main Menu");
-			// A timeScale of 0 stops scoring, movement and gravity until Escape sets it back to 1.
-			Time.timeScale = 0;
+			// A timeScale of 0 stops scoring, movement and gravity until Escape sets it back to 1,
+			// which is left for the menu.
+			Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;
 		}
 	}
 

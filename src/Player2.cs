@@ -209,9 +209,9 @@ public class Player2 : MonoBehaviour
 	void OnGUI () 
 	{
 		// Integer division places the crosshair in the right half. For 1920 wide and a 32-pixel
-		// texture, x = 1920 - 480 - 8 = 1432.
-		float s_Width = Screen.width - Screen.width/4 - crosshairImage.width/4;
-		float s_Height = Screen.height/4 - crosshairImage.height/4;
+		// texture, x = 1920 - 480 - 16 = 1424.
+		float s_Width = Screen.width - Screen.width/4 - crosshairImage.width/2;
+		float s_Height = Screen.height/4 - crosshairImage.height/2;
 		
 		GUI.skin = customSkin;
 		GUI.color = Color.yellow;
@@ -224,9 +224,9 @@ public class Player2 : MonoBehaviour
 		{
 			GUI.Label (new Rect( (float)(Screen.width/2) - 350, 80, 600, 70), "Player 2 Wins with " + GlobalValues.kills2 +" kills!");
 			GUI.Label (new Rect( (float)(Screen.width/2) - 380, 100, 600, 70), "Press Escape to go to Main Menu");
-			// A timeScale of 0 zeroes deltaTime, which freezes all movement until the next scene
-			// load.
-			Time.timeScale = 0;
+			// A timeScale of 0 zeroes deltaTime, which freezes all movement until Escape loads
+			// the menu, which starts at 1.
+			Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;
 		}
 
 	}

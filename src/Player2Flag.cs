@@ -143,13 +143,11 @@ public class Player2Flag : MonoBehaviour {
 	void OnCollisionExit(Collision collision)
 		{
 			// Any contact with a Flag-tagged collider ending clears the carry state, which stops
-			// the score timer.
-			foreach (ContactPoint contact in collision.contacts)
+			// the score timer. A contact that ends carries no contact points, so the collider
+			// itself is checked.
+			if (collision.collider.CompareTag("Flag"))
 				{
-					if (contact.otherCollider.CompareTag("Flag"))
-						{
-							hasFlag = false;
-						}
+					hasFlag = false;
 				}
 		}
 		
@@ -246,10 +244,9 @@ public class Player2Flag : MonoBehaviour {
 	//Variables set for he Gui display
 	void OnGUI ()
 		{
-			// Crosshair centers on the top-right quarter of the screen, player 2's view; the
-			// quarter-width offset only half-centres the image.
-			crosshairX = Screen.width - Screen.width/4 - crosshairImage.width*1/4;
-			crosshairY = Screen.height * 1/4 - crosshairImage.height*1/4;
+			// Crosshair centers on the top-right quarter of the screen, player 2's view.
+			crosshairX = Screen.width - Screen.width/4 - crosshairImage.width*1/2;
+			crosshairY = Screen.height * 1/4 - crosshairImage.height*1/2;
 			GUI.skin = customSkin;
 			GUI.color = Color.yellow;
 			// Score is shown rounded up, so 0.1 seconds of carrying already displays 1.
@@ -281,8 +278,9 @@ public class Player2Flag : MonoBehaviour {
 			if (gameOver) {
 					GUI.Label(new Rect(Screen.width/2 - 370, 80, 600, 70), "Player 2 Wins with " + roundedSeconds + " seconds!");
 					GUI.Label(new Rect(Screen.width/2 - 380,100,600,70), "Press Escape to go to Main Menu");
-					// Freezing timeScale also stops the deltaTime-based movement and score.
-					Time.timeScale = 0;
+					// Freezing timeScale also stops the deltaTime-based movement and score, until
+					// Escape leaves it at 1 for the menu.
+					Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;
 			}
 		}
 }

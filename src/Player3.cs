@@ -208,8 +208,8 @@ public class Player3 : MonoBehaviour {
 				{
 
 					// Crosshair centers on the bottom-left quarter, player 3's view.
-					crosshairX = Screen.width * 1/4 - crosshairImage.width*1/4;
-					crosshairY = Screen.height * 1/4 + (Screen.height / 2) - crosshairImage.height*1/4;
+					crosshairX = Screen.width * 1/4 - crosshairImage.width*1/2;
+					crosshairY = Screen.height * 1/4 + (Screen.height / 2) - crosshairImage.height*1/2;
 
 			GUI.skin = customSkin;
 					GUI.color = Color.green;
@@ -222,8 +222,8 @@ public class Player3 : MonoBehaviour {
 							GUI.Label(new Rect(Screen.width/2 - 350, 80, 600, 70), "Player 3 Wins with " + GlobalValues.kills3 + " kills!");
 							GUI.Label(new Rect(Screen.width/2 - 380,100,600,70), "Press Escape to go to Main Menu");
 							// Stopping timeScale halts all time-scaled movement once the game is
-							// over.
-							Time.timeScale = 0;
+							// over, until Escape leaves it at 1 for the menu.
+							Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;
 						}
 				}
 	

@@ -89,13 +89,11 @@ public class Player3Flag : MonoBehaviour {
 		}
 	void OnCollisionExit(Collision collision)
 		{
-			// Ending contact with any Flag-tagged collider stops the score timer.
-			foreach (ContactPoint contact in collision.contacts)
+			// Ending contact with any Flag-tagged collider stops the score timer. A contact that
+			// ends carries no contact points, so the collider itself is checked.
+			if (collision.collider.CompareTag("Flag"))
 				{
-					if (contact.otherCollider.CompareTag("Flag"))
-						{
-							hasFlag = false;
-						}
+					hasFlag = false;
 				}
 		}
 	private void Look()
@@ -227,8 +225,8 @@ public class Player3Flag : MonoBehaviour {
 				{
 					
 				// Crosshair centers on the bottom-left quarter, player 3's view.
-				crosshairX = Screen.width * 1/4 - crosshairImage.width*1/4;
-				crosshairY = Screen.height * 1/4 + (Screen.height / 2)- crosshairImage.height*1/4;
+				crosshairX = Screen.width * 1/4 - crosshairImage.width*1/2;
+				crosshairY = Screen.height * 1/4 + (Screen.height / 2)- crosshairImage.height*1/2;
 				GUI.skin = customSkin;
 					GUI.color = Color.green;
 					// Rounded up, so any carry time above a whole number shows the next second.
@@ -254,8 +252,9 @@ public class Player3Flag : MonoBehaviour {
 					if (gameOver) {
 							GUI.Label(new Rect(Screen.width/2 - 370, 80, 600, 70), "Player 3 Wins with " + roundedSeconds + " seconds!");
 							GUI.Label(new Rect(Screen.width/2 - 380,100,600,70), "Press Escape to go to Main Menu");
-							// Zero timeScale freezes movement and score once the winner is shown.
-							Time.timeScale = 0;
+							// Zero timeScale freezes movement and score once the winner is shown,
+							// until Escape leaves it at 1 for the menu.
+							Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;
 						}
 				}
 	

@@ -217,10 +217,10 @@ public class Player4 : MonoBehaviour
 
     void OnGUI()
     {
-        // Integer division places the crosshair near the centre of the lower-right quarter. At
-        // 1920x1080 with a 64 px image, xMin is 1440-16=1424 and yMin is 810-16=794.
-        float xMin = (Screen.width - Screen.width / 4) - crosshairImage.width / 4;
-        float yMin = (Screen.height / 4 + Screen.height / 2) - crosshairImage.height / 4;
+        // Integer division places the crosshair on the centre of the lower-right quarter. At
+        // 1920x1080 with a 64 px image, xMin is 1440-32=1408 and yMin is 810-32=778.
+        float xMin = (Screen.width - Screen.width / 4) - crosshairImage.width / 2;
+        float yMin = (Screen.height / 4 + Screen.height / 2) - crosshairImage.height / 2;
 
         GUI.skin = customSkin;
         GUI.color = Color.blue;
@@ -232,7 +232,7 @@ public class Player4 : MonoBehaviour
         {
             GUI.Label(new Rect(Screen.width / 2 - 350, 80, 600, 70), "Player 4 Wins with " + GlobalValues.kills4 + " kills!");
             GUI.Label(new Rect(Screen.width / 2 - 380, 100, 600, 70), "Press Escape to go to Main Menu");   
-            Time.timeScale = 0;
+            Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;
         }
 
     }

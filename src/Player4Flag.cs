@@ -91,16 +91,14 @@ public class Player4Flag : MonoBehaviour
 
     /// <summary>
     /// Holding ends as soon as a contact with a Flag-tagged collider separates, which stops the
-    /// score from growing.
+    /// score from growing. A contact that ends carries no contact points, so the collider itself
+    /// is checked.
     /// </summary>
     void OnCollisionExit(Collision collision)
     {
-        foreach (ContactPoint contact in collision.contacts)
+        if (collision.collider.CompareTag("Flag"))
         {
-            if (contact.otherCollider.CompareTag("Flag"))
-            {
-                hasFlag = false;
-            }
+            hasFlag = false;
         }
     }
     
@@ -236,9 +234,9 @@ public class Player4Flag : MonoBehaviour
 
     void OnGUI()
     {
-        // At 1280x720 with a 32 px image, xMin is 960-8=952 and yMin is 540-8=532.
-        float xMin = (Screen.width - Screen.width / 4) - crosshairImage.width / 4;
-        float yMin = (Screen.height / 4 + Screen.height / 2) - crosshairImage.height / 4;
+        // At 1280x720 with a 32 px image, xMin is 960-16=944 and yMin is 540-16=524.
+        float xMin = (Screen.width - Screen.width / 4) - crosshairImage.width / 2;
+        float yMin = (Screen.height / 4 + Screen.height / 2) - crosshairImage.height / 2;
 
         GUI.skin = customSkin;
         GUI.color = Color.blue;
@@ -267,7 +265,7 @@ public class Player4Flag : MonoBehaviour
         {
             GUI.Label(new Rect(Screen.width / 2 - 370, 80, 600, 70), "Player 4 Wins with " + roundedSeconds + " seconds!");
             GUI.Label(new Rect(Screen.width / 2 - 380, 100, 600, 70), "Press Escape to go to Main Menu");   
-            Time.timeScale = 0;
+            Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;
         }
 
     }

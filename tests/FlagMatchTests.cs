@@ -10,7 +10,7 @@ public class FlagMatchTests : Game
 	}
 
 	[Fact]
-	public void HeldFlagScoresOneASecondUntilPartedAndWinsAt59()
+	public void HeldFlagScoresOneASecondUntilPartedAndWinsAt59AndEscapeLeavesTimeRunning()
 	{
 		GameObject flag = GameObject.FindWithTag("Flag");
 		Run("hit Player2(Clone) Flag", "frames 60");
@@ -19,6 +19,11 @@ public class FlagMatchTests : Game
 
 		Run("part Player2(Clone) Flag", "frames 60");
 		Assert.Equal(1, GlobalValues.score2, 3);
+		// Each of the other players stops scoring too once its contact with the flag ends.
+		foreach (int n in new[] { 1, 3, 4 })
+			Run($"hit Player{n}(Clone) Flag", "frames 60", $"part Player{n}(Clone) Flag", "frames 60");
+		foreach (float score in new[] { GlobalValues.score1, GlobalValues.score3, GlobalValues.score4 })
+			Assert.Equal(1, score, 3);
 
 		Run("hit Player2(Clone) Flag", "frames 3470");
 		Assert.DoesNotContain(Labels, l => l.StartsWith("Player 2 Wins"));
@@ -30,6 +35,10 @@ public class FlagMatchTests : Game
 		Run("frames 1");
 		Assert.Contains("Player 3 Wins with 59 seconds!", Labels);
 		Assert.Contains("Player 4 Wins with 59 seconds!", Labels);
+
+		Run("input Escape 1", "frames 1");
+		Assert.Equal("mainMenu", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

@@ -27,7 +27,7 @@ public class MazeTests : Game
 	public void FlagLandsOnceOnEachOfTheThreeStoreysOverSeeds()
 	{
 		var heights = new System.Collections.Generic.HashSet<float>();
-		for (int seed = 1; seed <= 4; seed++)
+		for (int seed = 1; seed <= 6; seed++)
 		{
 			UnityEngine.Random.seed = seed;
 			Load("flagMatch");

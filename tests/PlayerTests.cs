@@ -68,7 +68,7 @@ public class PlayerTests : Game
 	}
 
 	[Fact]
-	public void PlayerOtherThanOneWinsAtFiveKillsAndTimeStops()
+	public void PlayerOtherThanOneWinsAtFiveKillsAndTimeStopsUntilEscape()
 	{
 		for (int kill = 0; kill < 5; kill++)
 		{
@@ -85,6 +85,10 @@ public class PlayerTests : Game
 		Assert.Contains("Player 2 Wins with 5 kills!", Labels);
 		Assert.Contains("Player 4 Wins with 5 kills!", Labels);
 		Assert.DoesNotContain(Labels, l => l.StartsWith("Player 1 Wins"));
+
+		Run("input Escape 1", "frames 1");
+		Assert.Equal("mainMenu", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

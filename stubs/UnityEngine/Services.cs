@@ -80,15 +80,20 @@ namespace UnityEngine
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Engine.sounds.Add(clip);
 	}
 
-	/// <summary>A contact the host delivers, from one collider at a relative velocity.</summary>
+	/// <summary>
+	/// A contact the host delivers, from one collider at a relative velocity. As in Unity, a contact
+	/// that ends carries no contact points.
+	/// </summary>
 	public class Collision
 	{
-		public Collision(Collider other, Vector3 relativeVelocity)
+		public Collision(Collider other, Vector3 relativeVelocity, bool ended = false)
 		{
+			collider = other;
 			this.relativeVelocity = relativeVelocity;
-			contacts = new[] { new ContactPoint(other) };
+			contacts = ended ? new ContactPoint[0] : new[] { new ContactPoint(other) };
 		}
 
+		public Collider collider { get; }
 		public Vector3 relativeVelocity { get; }
 		public ContactPoint[] contacts { get; }
 	}
