@@ -183,7 +183,7 @@ public class MazeGeneration : MonoBehaviour {
 					{
 						GameObject clone = Instantiate (FloorPiece) as GameObject;
 						clone.transform.localScale = ONE;
-						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,(float)-.1,(j-YMiddle)*10 + 4.5f);
+						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,-.1f,(j-YMiddle)*10 + 4.5f);
 						clone.renderer.material.color = new Color(.5f,.5f,0);
 					}
 					
@@ -193,7 +193,7 @@ public class MazeGeneration : MonoBehaviour {
 					{
 						GameObject clone = Instantiate (FloorPiece) as GameObject;
 						clone.transform.localScale = ONE;
-						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,(float)7.4,(j-YMiddle)*10 + 4.5f);
+						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,7.4f,(j-YMiddle)*10 + 4.5f);
 						clone.renderer.material.color = new Color(0,.5f,.5f);
 					}
 					
@@ -257,7 +257,7 @@ public class MazeGeneration : MonoBehaviour {
 					{
 						GameObject clone = Instantiate (FloorPiece) as GameObject;
 						clone.transform.localScale = ONE;
-						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,(float)7.4,(j-YMiddle)*10 + 4.5f);
+						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,7.4f,(j-YMiddle)*10 + 4.5f);
 						clone.renderer.material.color = new Color(0,.5f,.5f);
 					}
 					
@@ -265,7 +265,7 @@ public class MazeGeneration : MonoBehaviour {
 					{
 						GameObject clone = Instantiate (FloorPiece) as GameObject;
 						clone.transform.localScale = ONE;
-						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,(float)15 - .1f,(j-YMiddle)*10 + 4.5f);
+						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,15 - .1f,(j-YMiddle)*10 + 4.5f);
 						clone.renderer.material.color = new Color(.5f,0,.5f);
 					}
 					
@@ -324,15 +324,15 @@ public class MazeGeneration : MonoBehaviour {
 					{
 						GameObject clone = Instantiate (FloorPiece) as GameObject;
 						clone.transform.localScale = ONE;
-						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,(float)15 - .1f,(j-YMiddle)*10 + 4.5f);
+						clone.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,15 - .1f,(j-YMiddle)*10 + 4.5f);
 						clone.renderer.material.color = new Color(.5f,0,.5f);
 					}
 					
 					// The top storey always gets a roof, since no storey lies above it.
 					GameObject clone1 = Instantiate (FloorPiece) as GameObject;
 					clone1.transform.localScale = ONE;
-					clone1.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,(float)22.4,(j-YMiddle)*10 + 4.5f);
-					clone1.renderer.material.color = new Color((float).75,(float).75,(float).75);
+					clone1.transform.position = new Vector3((i-XMiddle)*10 + 4.5f,22.4f,(j-YMiddle)*10 + 4.5f);
+					clone1.renderer.material.color = new Color(.75f,.75f,.75f);
 					
 					if(i-1 < 0)
 					{
@@ -399,7 +399,7 @@ public class MazeGeneration : MonoBehaviour {
 				valid = true;
 				
 				GameObject clone = Instantiate(RandomObjectA) as GameObject;
-				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),(float)2,(randY - YMiddle)*10 + 5  + Random.Range(-3f,3f));
+				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),2,(randY - YMiddle)*10 + 5  + Random.Range(-3f,3f));
 				// Random.Range with int arguments leaves out the top, so the scale is 3 to 6.
 				clone.transform.localScale = ONE * Random.Range(3,7);
 				clone.transform.Rotate (0,Random.Range(0f,360f),0);
@@ -422,7 +422,7 @@ public class MazeGeneration : MonoBehaviour {
 				valid = true;
 				
 				GameObject clone = Instantiate(RandomObjectB) as GameObject;
-				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),(float)2,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
+				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),2,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
 				clone.transform.Rotate (0,Random.Range(0f,360f),0);
 			}
 			
@@ -443,7 +443,7 @@ public class MazeGeneration : MonoBehaviour {
 				valid = true;
 				
 				GameObject clone = Instantiate(RandomObjectA) as GameObject;
-				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),(float)9.5,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
+				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),9.5f,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
 				clone.transform.localScale = ONE * Random.Range(3,7);
 				clone.transform.Rotate (0,Random.Range(0f,360f),0);
 			}
@@ -465,7 +465,7 @@ public class MazeGeneration : MonoBehaviour {
 				valid = true;
 				
 				GameObject clone = Instantiate(RandomObjectB) as GameObject;
-				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),(float)9.5,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
+				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),9.5f,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
 				clone.transform.Rotate (0,Random.Range(0f,360f),0);
 			}
 			
@@ -486,7 +486,7 @@ public class MazeGeneration : MonoBehaviour {
 				valid = true;
 				
 				GameObject clone = Instantiate(RandomObjectA) as GameObject;
-				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),(float)17,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
+				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),17,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
 				clone.transform.localScale = ONE * Random.Range(3,7);
 				clone.transform.Rotate (0,Random.Range(0f,360f),0);
 			}
@@ -508,7 +508,7 @@ public class MazeGeneration : MonoBehaviour {
 				valid = true;
 				
 				GameObject clone = Instantiate(RandomObjectB) as GameObject;
-				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),(float)17,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
+				clone.transform.position = new Vector3((randX - XMiddle)*10 + 5 + Random.Range(-3f,3f),17,(randY - YMiddle)*10 + 5 + Random.Range(-3f,3f));
 				clone.transform.Rotate (0,Random.Range(0f,360f),0);
 			}
 			
@@ -543,7 +543,7 @@ public class MazeGeneration : MonoBehaviour {
 					valid = true;
 				
 					GameObject clone = Instantiate(Flag) as GameObject;
-					clone.transform.position = new Vector3((randX - XMiddle)*10 + 5,(float)4.5,(randY - YMiddle)*10 + 5);
+					clone.transform.position = new Vector3((randX - XMiddle)*10 + 5,4.5f,(randY - YMiddle)*10 + 5);
 					clone.transform.Rotate (0,Random.Range(0f,360f),0);
 					clone.tag = "Flag";
 				}
@@ -554,7 +554,7 @@ public class MazeGeneration : MonoBehaviour {
 					valid = true;
 				
 					GameObject clone = Instantiate(Flag) as GameObject;
-					clone.transform.position = new Vector3((randX - XMiddle)*10 + 5,(float)12,(randY - YMiddle)*10 + 5);
+					clone.transform.position = new Vector3((randX - XMiddle)*10 + 5,12,(randY - YMiddle)*10 + 5);
 					clone.transform.Rotate (0,Random.Range(0f,360f),0);
 					clone.tag = "Flag";
 				}
@@ -565,7 +565,7 @@ public class MazeGeneration : MonoBehaviour {
 					valid = true;
 				
 					GameObject clone = Instantiate(Flag) as GameObject;
-					clone.transform.position = new Vector3((randX - XMiddle)*10 + 5,(float)19.5,(randY - YMiddle)*10 + 5);
+					clone.transform.position = new Vector3((randX - XMiddle)*10 + 5,19.5f,(randY - YMiddle)*10 + 5);
 					clone.transform.Rotate (0,Random.Range(0f,360f),0);
 					clone.tag = "Flag";
 				}
@@ -582,7 +582,7 @@ public class MazeGeneration : MonoBehaviour {
 	{
 		GameObject clone = Instantiate (PostPiece) as GameObject;
 		
-		clone.transform.localScale = new Vector3(1,1,1);		
+		clone.transform.localScale = ONE;		
 		// Posts stand on grid corners, so x and y here are corner indices that may equal XWidth or
 		// YWidth.
 		clone.transform.position = new Vector3((x - XMiddle)*10 - .5f,0 + (7.5f*(FloorNumber - 1)),(y - YMiddle)*10 - .5f);
@@ -592,7 +592,7 @@ public class MazeGeneration : MonoBehaviour {
 	void InstantiateStair(float x, float y, int FloorNumber)
 	{
 		GameObject clone = Instantiate(StairPiece) as GameObject;
-		clone.transform.localScale = new Vector3 (1,1,1);
+		clone.transform.localScale = ONE;
 		
 		// Int Random.Range(0,3) gives 0 to 2, so one of three rotations is always applied.
 		switch(Random.Range(0,3))
@@ -608,7 +608,7 @@ public class MazeGeneration : MonoBehaviour {
 			break;
 		}
 		
-		clone.renderer.material.color = new Color((float).3,(float).3,(float).3);
+		clone.renderer.material.color = new Color(.3f,.3f,.3f);
 		
 		clone.transform.position = new Vector3((x - XMiddle)*10 + 4.5f,0 + (7.5f*(FloorNumber - 1) + 1),(y - YMiddle)*10+ 4.5f);
 	}
@@ -617,7 +617,7 @@ public class MazeGeneration : MonoBehaviour {
 	{
 		GameObject clone = Instantiate(Wallpiece) as GameObject;
 		
-		clone.transform.localScale = new Vector3(1,1,1);
+		clone.transform.localScale = ONE;
 		clone.transform.position = new Vector3((x-XMiddle)*10 + 4.5f,0 + (7.5f*(FloorNumber - 1)),(y-YMiddle)*10 + 4.5f);
 		
 		switch(Dir)
@@ -754,7 +754,7 @@ public class MazeGeneration : MonoBehaviour {
 			
 			// The Vector2 becomes a Vector3 with z 0. Only x and y are read.
 			SpawnLocations.Add(new Vector2(Xrand,Yrand));
-			AllSpawns.Add(new Vector3((Xrand-XMiddle)*10 + 5,(float)3,(Yrand-YMiddle)*10 + 5));
+			AllSpawns.Add(new Vector3((Xrand-XMiddle)*10 + 5,3,(Yrand-YMiddle)*10 + 5));
 		}
 		
 		
@@ -771,7 +771,7 @@ public class MazeGeneration : MonoBehaviour {
 			
 			FloorB[Xrand,Yrand] = 2;
 			SpawnLocations.Add(new Vector2(Xrand,Yrand));
-			AllSpawns.Add(new Vector3((Xrand-XMiddle)*10 + 5,(float)10 + .5f,(Yrand-YMiddle)*10 + 5));
+			AllSpawns.Add(new Vector3((Xrand-XMiddle)*10 + 5,10 + .5f,(Yrand-YMiddle)*10 + 5));
 		}
 		
 		TestConnections(2);
@@ -785,7 +785,7 @@ public class MazeGeneration : MonoBehaviour {
 			
 			FloorC[Xrand,Yrand] = 2;
 			SpawnLocations.Add(new Vector2(Xrand,Yrand));
-			AllSpawns.Add(new Vector3((Xrand-XMiddle)*10 + 5,(float)18 ,(Yrand-YMiddle)*10 + 5));
+			AllSpawns.Add(new Vector3((Xrand-XMiddle)*10 + 5,18 ,(Yrand-YMiddle)*10 + 5));
 		}
 		TestConnections(3);
 		
