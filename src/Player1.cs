@@ -148,10 +148,8 @@ public class Player1 : MonoBehaviour
 						health = health - damage;
 						if(health<=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
-							clone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-							combo = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+							Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+							Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 							// The shotgun is destroyed first so that DetachChildren leaves only
 							// the other children in the scene after this object goes.
 							Destroy(transform.FindChild("Shotgun").gameObject);
@@ -169,10 +167,8 @@ public class Player1 : MonoBehaviour
 						health = health - damage;
 						if(health <=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
-							clone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-							combo = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+							Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+							Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 							Destroy(transform.FindChild("Shotgun").gameObject);
 							transform.DetachChildren();
 							isDead = true;
@@ -186,10 +182,8 @@ public class Player1 : MonoBehaviour
 						health = health - damage;
 						if(health <=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
-							clone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-							combo = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+							Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+							Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 							Destroy(transform.FindChild("Shotgun").gameObject);
 							transform.DetachChildren();
 							isDead = true;

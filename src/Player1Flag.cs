@@ -160,10 +160,8 @@ public class Player1Flag : MonoBehaviour
 						health = health - damage;
 						if(health<=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
-							clone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-							combo = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+							Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+							Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 							// The shotgun is destroyed before DetachChildren so it is not left
 							// behind. The other children stay in the scene.
 							Destroy(transform.FindChild("Shotgun").gameObject);
@@ -179,10 +177,8 @@ public class Player1Flag : MonoBehaviour
 						health = health - damage;
 						if(health <=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
-							clone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-							combo = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+							Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+							Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 							Destroy(transform.FindChild("Shotgun").gameObject);
 							transform.DetachChildren();
 							isDead = true;
@@ -196,10 +192,8 @@ public class Player1Flag : MonoBehaviour
 						health = health - damage;
 						if(health <=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
-							clone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-							combo = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+							Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+							Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 							Destroy(transform.FindChild("Shotgun").gameObject);
 							transform.DetachChildren();
 							isDead = true;
@@ -218,8 +212,7 @@ public class Player1Flag : MonoBehaviour
 					}
 					if(contact.otherCollider.CompareTag("Flag") && isDead)
 					{
-						Transform flagDrop;
-						flagDrop = Instantiate (flag, deadSpawn.position, deadSpawn.rotation) as Transform;
+						Instantiate (flag, deadSpawn.position, deadSpawn.rotation);
 						hasFlag = false;
 
 					}

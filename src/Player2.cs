@@ -140,12 +140,10 @@ public class Player2 : MonoBehaviour
 						health = health - damage;
 						if(health<=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
 							// The body and gun are spawned at the player's current position and
 							// rotation, not at deadSpawn.
-							clone = Instantiate(body, transform.position, transform.rotation) as Rigidbody; //just keeping a copy behind.
-							combo = Instantiate(gun, transform.position, transform.rotation) as Rigidbody;
+							Instantiate(body, transform.position, transform.rotation); //just keeping a copy behind.
+							Instantiate(gun, transform.position, transform.rotation);
 							// The shotgun is removed before detaching so only the other children
 							// survive this object.
 							Destroy(transform.FindChild("Shotgun").gameObject);
@@ -163,10 +161,8 @@ public class Player2 : MonoBehaviour
 						health = health - damage;
 						if(health <=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
-							clone = Instantiate(body, transform.position, transform.rotation) as Rigidbody;
-							combo = Instantiate(gun, transform.position, transform.rotation) as Rigidbody;
+							Instantiate(body, transform.position, transform.rotation);
+							Instantiate(gun, transform.position, transform.rotation);
 							Destroy(transform.FindChild("Shotgun").gameObject);
 							transform.DetachChildren();
 							isDead = true;
@@ -180,10 +176,8 @@ public class Player2 : MonoBehaviour
 						health = health - damage;
 						if(health <=0)
 						{
-							Rigidbody clone;
-							Rigidbody combo;
-							clone = Instantiate(body, transform.position, transform.rotation) as Rigidbody;
-							combo = Instantiate(gun, transform.position, transform.rotation) as Rigidbody;
+							Instantiate(body, transform.position, transform.rotation);
+							Instantiate(gun, transform.position, transform.rotation);
 							Destroy(transform.FindChild("Shotgun").gameObject);
 							transform.DetachChildren();
 							isDead = true;

@@ -174,8 +174,8 @@ public class Player2Flag : MonoBehaviour {
 											{
 												// The dropped body and gun spawn at deadSpawn, which
 												// must be assigned or this throws.
-												Rigidbody bodyClone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+												Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+												Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 												// The "Shotgun" child must exist; it is destroyed
 												// before the remaining children are detached so it
 												// does not survive as a loose object.
@@ -193,8 +193,8 @@ public class Player2Flag : MonoBehaviour {
 		      							health -= damage;
 		      							if (health <= 0)
 											{
-												Rigidbody bodyClone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+												Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+												Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 												Destroy(transform.FindChild("Shotgun").gameObject);
 												transform.DetachChildren();
 												isDead = true;
@@ -209,8 +209,8 @@ public class Player2Flag : MonoBehaviour {
 		      							health -= damage;
 		      							if (health <= 0)
 											{
-												Rigidbody bodyClone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+												Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+												Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 												Destroy(transform.FindChild("Shotgun").gameObject);
 												transform.DetachChildren();
 												isDead = true;
@@ -232,7 +232,7 @@ public class Player2Flag : MonoBehaviour {
 
 									//Attempt to make the flag spawn at a player's dead location
 									if (contact.otherCollider.CompareTag("Flag") && isDead) {
-										Transform deadFlag = Instantiate(flag, deadSpawn.position, deadSpawn.rotation) as Transform;
+										Instantiate(flag, deadSpawn.position, deadSpawn.rotation);
 										hasFlag = false;
 									}
 								}

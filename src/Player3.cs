@@ -142,8 +142,8 @@ public class Player3 : MonoBehaviour {
 												// Unlike the flag-mode scripts, the body and gun
 												// drop at the player's own position, so deadSpawn is
 												// not needed here.
-												Rigidbody bodyClone = Instantiate(body, this.transform.position, this.transform.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, this.transform.position, this.transform.rotation) as Rigidbody;
+												Instantiate(body, this.transform.position, this.transform.rotation);
+												Instantiate(gun, this.transform.position, this.transform.rotation);
 												// A child named "Shotgun" must exist or the death
 												// path throws before the kill is counted.
 												Destroy(transform.FindChild("Shotgun").gameObject);
@@ -160,8 +160,8 @@ public class Player3 : MonoBehaviour {
 		      							health -= damage;
 		      							if (health <= 0)
 											{
-												Rigidbody bodyClone = Instantiate(body, this.transform.position, this.transform.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, this.transform.position, this.transform.rotation) as Rigidbody;
+												Instantiate(body, this.transform.position, this.transform.rotation);
+												Instantiate(gun, this.transform.position, this.transform.rotation);
 												Destroy(transform.FindChild("Shotgun").gameObject);
 												transform.DetachChildren();
 												isDead = true;
@@ -176,8 +176,8 @@ public class Player3 : MonoBehaviour {
 		      							health -= damage;
 		      							if (health <= 0)
 											{
-												Rigidbody bodyClone = Instantiate(body, this.transform.position, this.transform.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, this.transform.position, this.transform.rotation) as Rigidbody;
+												Instantiate(body, this.transform.position, this.transform.rotation);
+												Instantiate(gun, this.transform.position, this.transform.rotation);
 												Destroy(transform.FindChild("Shotgun").gameObject);
 												transform.DetachChildren();
 												isDead = true;

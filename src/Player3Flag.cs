@@ -155,8 +155,8 @@ public class Player3Flag : MonoBehaviour {
 											{
 												// deadSpawn must be assigned; the body and gun
 												// appear there rather than where the player stood.
-												Rigidbody bodyClone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+												Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+												Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 												// The "Shotgun" child must exist before detaching
 												// the rest of the children.
 												Destroy(transform.FindChild("Shotgun").gameObject);
@@ -173,8 +173,8 @@ public class Player3Flag : MonoBehaviour {
 		      							health -= damage;
 		      							if (health <= 0)
 											{
-												Rigidbody bodyClone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+												Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+												Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 												Destroy(transform.FindChild("Shotgun").gameObject);
 												transform.DetachChildren();
 												isDead = true;
@@ -189,8 +189,8 @@ public class Player3Flag : MonoBehaviour {
 		      							health -= damage;
 		      							if (health <= 0)
 											{
-												Rigidbody bodyClone = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-												Rigidbody gunClone = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+												Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+												Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 												Destroy(transform.FindChild("Shotgun").gameObject);
 												transform.DetachChildren();
 												isDead = true;
@@ -210,7 +210,7 @@ public class Player3Flag : MonoBehaviour {
 									// isDead is set only right before destruction, so this runs
 									// only on a flag contact after a kill in the same collision.
 									if (contact.otherCollider.CompareTag("Flag") && isDead) {
-										Transform deadFlag = Instantiate(flag, deadSpawn.position, deadSpawn.rotation) as Transform;
+										Instantiate(flag, deadSpawn.position, deadSpawn.rotation);
 										hasFlag = false;
 									}
 

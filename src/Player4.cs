@@ -154,8 +154,8 @@ public class Player4 : MonoBehaviour
                         health -= damage;
                         if (health <= 0)
                         {
-                            Rigidbody newShotgun = Instantiate(body, transform.position, transform.rotation) as Rigidbody;
-                            Rigidbody newGun = Instantiate(gun, transform.position, transform.rotation) as Rigidbody;
+                            Instantiate(body, transform.position, transform.rotation);
+                            Instantiate(gun, transform.position, transform.rotation);
 
                             // Needs a child named Shotgun. The other children are then detached so
                             // that they, such as a carried flag, outlive the destroyed player.
@@ -173,8 +173,8 @@ public class Player4 : MonoBehaviour
                         health -= damage;
                         if (health <= 0)
                         {
-                            Rigidbody newShotgun = Instantiate(body, transform.position, transform.rotation) as Rigidbody;
-                            Rigidbody newGun = Instantiate(gun, transform.position, transform.rotation) as Rigidbody;
+                            Instantiate(body, transform.position, transform.rotation);
+                            Instantiate(gun, transform.position, transform.rotation);
 
                             Destroy(transform.FindChild("Shotgun").gameObject);
                             transform.DetachChildren();
@@ -189,8 +189,8 @@ public class Player4 : MonoBehaviour
                         health -= damage;
                         if (health <= 0)
                         {
-                            Rigidbody newShotgun = Instantiate(body, transform.position, transform.rotation) as Rigidbody;
-                            Rigidbody newGun = Instantiate(gun, transform.position, transform.rotation) as Rigidbody;
+                            Instantiate(body, transform.position, transform.rotation);
+                            Instantiate(gun, transform.position, transform.rotation);
 
                             Destroy(transform.FindChild("Shotgun").gameObject);
                             transform.DetachChildren();

@@ -163,8 +163,8 @@ public class Player4Flag : MonoBehaviour
                         {
                             // Unlike Player4, the body and gun appear at deadSpawn, so deadSpawn
                             // must be assigned.
-                            Rigidbody newShotgun = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-                            Rigidbody newGun = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+                            Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+                            Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 
                             // Requires a child named Shotgun. Detaching the rest keeps a carried
                             // flag in the scene when the player is destroyed.
@@ -184,8 +184,8 @@ public class Player4Flag : MonoBehaviour
                         health -= damage;
                         if (health <= 0)
                         {
-                            Rigidbody newShotgun = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-                            Rigidbody newGun = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+                            Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+                            Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 
                             Destroy(transform.FindChild("Shotgun").gameObject);
                             transform.DetachChildren();
@@ -200,8 +200,8 @@ public class Player4Flag : MonoBehaviour
                         health -= damage;
                         if (health <= 0)
                         {
-                            Rigidbody newShotgun = Instantiate(body, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
-                            Rigidbody newGun = Instantiate(gun, deadSpawn.position, deadSpawn.rotation) as Rigidbody;
+                            Instantiate(body, deadSpawn.position, deadSpawn.rotation);
+                            Instantiate(gun, deadSpawn.position, deadSpawn.rotation);
 
                             Destroy(transform.FindChild("Shotgun").gameObject);
                             transform.DetachChildren();
@@ -222,7 +222,7 @@ public class Player4Flag : MonoBehaviour
                     }
                     if (contact.otherCollider.CompareTag("Flag") && isDead)
                     {
-                        Transform clone = Instantiate(flag, deadSpawn.position, deadSpawn.rotation) as Transform;
+                        Instantiate(flag, deadSpawn.position, deadSpawn.rotation);
                         hasFlag = false;
                     }
 
