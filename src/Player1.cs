@@ -205,13 +205,13 @@ public class Player1 : MonoBehaviour
 		GUI.skin = customSkin;
 		GUI.color = Color.red;
 		GUI.Label(new Rect(20, 30, 1000, 300), "Health: " + health);
-		GUI.Label(new Rect((float)(Screen.width/2) - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills1);
-		GUI.Label(new Rect((float)(Screen.width/2) - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths1);
+		GUI.Label(new Rect(Screen.width/2 - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills1);
+		GUI.Label(new Rect(Screen.width/2 - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths1);
 		GUI.DrawTexture(new Rect(s_Width, s_Height, crosshairImage.width, crosshairImage.height), crosshairImage);
 		if (gameOver == true) 
 		{
-			GUI.Label (new Rect( (float)(Screen.width/2) - 350, 80, 600, 70), "Player 1 Wins with " + GlobalValues.kills1 +" kills!");
-			GUI.Label (new Rect( (float)(Screen.width/2) - 380, 100, 600, 70), "Press Escape to go to Main Menu");
+			GUI.Label (new Rect( Screen.width/2 - 350, 80, 600, 70), "Player 1 Wins with " + GlobalValues.kills1 +" kills!");
+			GUI.Label (new Rect( Screen.width/2 - 380, 100, 600, 70), "Press Escape to go to Main Menu");
 			// A timeScale of 0 makes deltaTime 0, which stops movement and gravity until Escape
 			// resets it. OnGUI runs after Update, so on Escape it stays 1 for the menu.
 			Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;

@@ -62,7 +62,7 @@ public class Player1Flag : MonoBehaviour
 		// deltaTime follows timeScale, the score stops rising once the game freezes.
 		if(hasFlag)
 		{
-			GlobalValues.score1 = GlobalValues.score1 + 1.0F * Time.deltaTime;
+			GlobalValues.score1 = GlobalValues.score1 + Time.deltaTime;
 		}
     }
 	void GameOver()
@@ -232,27 +232,27 @@ public class Player1Flag : MonoBehaviour
 		GUI.Label(new Rect(20, 30, 1000, 300), "Health: " + health);
 		GUI.Label(new Rect(20, 10, 1000, 300), "Score: " + roundedSeconds);
 		// The kills and deaths shown come from GlobalValues, not from the unused local counters.
-		GUI.Label(new Rect((float)(Screen.width/2) - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills1);
-		GUI.Label(new Rect((float)(Screen.width/2) - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths1);
+		GUI.Label(new Rect(Screen.width/2 - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills1);
+		GUI.Label(new Rect(Screen.width/2 - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths1);
 		GUI.DrawTexture(new Rect(s_Width, s_Height, crosshairImage.width, crosshairImage.height), crosshairImage);
 		if (isPaused == true) 
 		{
-			GUI.Label (new Rect( (float)(Screen.width/2) - 60, (float)(Screen.height/2) - 100, 200, 70), "PAUSED");
-			GUI.Label (new Rect( (float)(Screen.width/2) - 240, (float)(Screen.height/2) - 50, 600, 70), "Press the Back key to Resume");
-			GUI.Label (new Rect( (float)(Screen.width/2) - 85, (float)(Screen.height/2), 600, 70), "Tap to Exit");
+			GUI.Label (new Rect( Screen.width/2 - 60, Screen.height/2 - 100, 200, 70), "PAUSED");
+			GUI.Label (new Rect( Screen.width/2 - 240, Screen.height/2 - 50, 600, 70), "Press the Back key to Resume");
+			GUI.Label (new Rect( Screen.width/2 - 85, Screen.height/2, 600, 70), "Tap to Exit");
 		}
 		
 		if (byebye == true)//ending when one lose all tower control, not actually triggered
 		{
-			GUI.Label (new Rect( (float)(Screen.width/2) - 220, (float)(Screen.height/2) - 100, 600, 70), "You lost the Bell Tower!");
-			GUI.Label (new Rect( (float)(Screen.width/2) - 160, (float)(Screen.height/2) - 50, 600, 70), "Tap to play more");
-			GUI.Label (new Rect( (float)(Screen.width/2) - 230, (float)(Screen.height/2), 600, 70), "Press the Back key to Quit");
+			GUI.Label (new Rect( Screen.width/2 - 220, Screen.height/2 - 100, 600, 70), "You lost the Bell Tower!");
+			GUI.Label (new Rect( Screen.width/2 - 160, Screen.height/2 - 50, 600, 70), "Tap to play more");
+			GUI.Label (new Rect( Screen.width/2 - 230, Screen.height/2, 600, 70), "Press the Back key to Quit");
 		}
 		
 		if (gameOver == true) 
 		{
-			GUI.Label (new Rect( (float)(Screen.width/2) - 370, 80, 600, 70), "Player 1 Wins with " + roundedSeconds +" seconds!");
-			GUI.Label (new Rect( (float)(Screen.width/2) - 380, 100, 600, 70), "Press Escape to go to Main Menu");
+			GUI.Label (new Rect( Screen.width/2 - 370, 80, 600, 70), "Player 1 Wins with " + roundedSeconds +" seconds!");
+			GUI.Label (new Rect( Screen.width/2 - 380, 100, 600, 70), "Press Escape to go to Main Menu");
 			// A timeScale of 0 stops scoring, movement and gravity until Escape sets it back to 1,
 			// which is left for the menu.
 			Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;

@@ -210,14 +210,14 @@ public class Player2 : MonoBehaviour
 		GUI.skin = customSkin;
 		GUI.color = Color.yellow;
 		// Labels start 20 pixels right of the screen centre so they stay in player 2's half.
-		GUI.Label(new Rect((float)(Screen.width/2) + 20, 30, 1000, 300), "Health: " + health);
-		GUI.Label(new Rect((float)(Screen.width) - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills2);
-		GUI.Label(new Rect((float)(Screen.width) - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths2);
+		GUI.Label(new Rect(Screen.width/2 + 20, 30, 1000, 300), "Health: " + health);
+		GUI.Label(new Rect(Screen.width - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills2);
+		GUI.Label(new Rect(Screen.width - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths2);
 		GUI.DrawTexture(new Rect(s_Width, s_Height, crosshairImage.width, crosshairImage.height), crosshairImage);
 		if (gameOver == true) 
 		{
-			GUI.Label (new Rect( (float)(Screen.width/2) - 350, 80, 600, 70), "Player 2 Wins with " + GlobalValues.kills2 +" kills!");
-			GUI.Label (new Rect( (float)(Screen.width/2) - 380, 100, 600, 70), "Press Escape to go to Main Menu");
+			GUI.Label (new Rect( Screen.width/2 - 350, 80, 600, 70), "Player 2 Wins with " + GlobalValues.kills2 +" kills!");
+			GUI.Label (new Rect( Screen.width/2 - 380, 100, 600, 70), "Press Escape to go to Main Menu");
 			// A timeScale of 0 zeroes deltaTime, which freezes all movement until Escape loads
 			// the menu, which starts at 1.
 			Time.timeScale = Input.GetKey(KeyCode.Escape) ? 1 : 0;

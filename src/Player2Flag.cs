@@ -64,7 +64,7 @@ public class Player2Flag : MonoBehaviour {
 		if(hasFlag == true){
 			// Score grows by one per second of carrying, independent of frame rate; at 60 fps each
 			// frame adds about 0.0167.
-			GlobalValues.score2+=1.0f * Time.deltaTime;
+			GlobalValues.score2+=Time.deltaTime;
 		}
 	}
 
@@ -245,8 +245,8 @@ public class Player2Flag : MonoBehaviour {
 	void OnGUI ()
 		{
 			// Crosshair centers on the top-right quarter of the screen, player 2's view.
-			crosshairX = Screen.width - Screen.width/4 - crosshairImage.width*1/2;
-			crosshairY = Screen.height * 1/4 - crosshairImage.height*1/2;
+			crosshairX = Screen.width - Screen.width/4 - crosshairImage.width/2;
+			crosshairY = Screen.height/4 - crosshairImage.height/2;
 			GUI.skin = customSkin;
 			GUI.color = Color.yellow;
 			// Score is shown rounded up, so 0.1 seconds of carrying already displays 1.

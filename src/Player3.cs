@@ -208,8 +208,8 @@ public class Player3 : MonoBehaviour {
 				{
 
 					// Crosshair centers on the bottom-left quarter, player 3's view.
-					crosshairX = Screen.width * 1/4 - crosshairImage.width*1/2;
-					crosshairY = Screen.height * 1/4 + (Screen.height / 2) - crosshairImage.height*1/2;
+					crosshairX = Screen.width/4 - crosshairImage.width/2;
+					crosshairY = Screen.height/4 + (Screen.height / 2) - crosshairImage.height/2;
 
 			GUI.skin = customSkin;
 					GUI.color = Color.green;

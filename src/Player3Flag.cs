@@ -61,7 +61,7 @@ public class Player3Flag : MonoBehaviour {
 			
 			if(hasFlag == true){
 				// Adds one per second while carrying; the rate does not depend on frame rate.
-				GlobalValues.score3+=1.0f * Time.deltaTime;
+				GlobalValues.score3+=Time.deltaTime;
 			}
 		}
 		
@@ -225,8 +225,8 @@ public class Player3Flag : MonoBehaviour {
 				{
 					
 				// Crosshair centers on the bottom-left quarter, player 3's view.
-				crosshairX = Screen.width * 1/4 - crosshairImage.width*1/2;
-				crosshairY = Screen.height * 1/4 + (Screen.height / 2)- crosshairImage.height*1/2;
+				crosshairX = Screen.width/4 - crosshairImage.width/2;
+				crosshairY = Screen.height/4 + (Screen.height / 2)- crosshairImage.height/2;
 				GUI.skin = customSkin;
 					GUI.color = Color.green;
 					// Rounded up, so any carry time above a whole number shows the next second.

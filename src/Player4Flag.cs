@@ -64,7 +64,7 @@ public class Player4Flag : MonoBehaviour
 
         // Adds one point per second of holding regardless of frame rate, so 2.5 s of holding adds
         // 2.5.
-        if (hasFlag) GlobalValues.score4 += 1 * Time.deltaTime;
+        if (hasFlag) GlobalValues.score4 += Time.deltaTime;
 
     }
 
