@@ -199,15 +199,15 @@ public class Player1 : MonoBehaviour
 	{
 		// Both divisions are integer divisions. For a 1920x1080 screen and a 32x32 crosshair this
 		// gives x = 480 - 16 = 464 and y = 270 - 16 = 254, centred on the upper-left quarter.
-		float s_Width = Screen.width/4 - crosshairImage.width/2;
-		float s_Height = Screen.height/4 - crosshairImage.height/2;
+		float crosshairX = Screen.width/4 - crosshairImage.width/2;
+		float crosshairY = Screen.height/4 - crosshairImage.height/2;
 		
 		GUI.skin = customSkin;
 		GUI.color = Color.red;
 		GUI.Label(new Rect(20, 30, 1000, 300), "Health: " + health);
 		GUI.Label(new Rect(Screen.width/2 - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills1);
 		GUI.Label(new Rect(Screen.width/2 - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths1);
-		GUI.DrawTexture(new Rect(s_Width, s_Height, crosshairImage.width, crosshairImage.height), crosshairImage);
+		GUI.DrawTexture(new Rect(crosshairX, crosshairY, crosshairImage.width, crosshairImage.height), crosshairImage);
 		if (gameOver == true) 
 		{
 			GUI.Label (new Rect( Screen.width/2 - 350, 80, 600, 70), "Player 1 Wins with " + GlobalValues.kills1 +" kills!");

@@ -221,8 +221,8 @@ public class Player1Flag : MonoBehaviour
 	}
 	void OnGUI () 
 	{
-		float s_Width = Screen.width/4 - crosshairImage.width/2;
-		float s_Height = Screen.height/4 - crosshairImage.height/2;
+		float crosshairX = Screen.width/4 - crosshairImage.width/2;
+		float crosshairY = Screen.height/4 - crosshairImage.height/2;
 		
 		GUI.skin = customSkin;
 		GUI.color = Color.red;
@@ -234,7 +234,7 @@ public class Player1Flag : MonoBehaviour
 		// The kills and deaths shown come from GlobalValues, not from the unused local counters.
 		GUI.Label(new Rect(Screen.width/2 - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills1);
 		GUI.Label(new Rect(Screen.width/2 - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths1);
-		GUI.DrawTexture(new Rect(s_Width, s_Height, crosshairImage.width, crosshairImage.height), crosshairImage);
+		GUI.DrawTexture(new Rect(crosshairX, crosshairY, crosshairImage.width, crosshairImage.height), crosshairImage);
 		if (isPaused == true) 
 		{
 			GUI.Label (new Rect( Screen.width/2 - 60, Screen.height/2 - 100, 200, 70), "PAUSED");

@@ -204,8 +204,8 @@ public class Player2 : MonoBehaviour
 	{
 		// Integer division places the crosshair in the right half. For 1920 wide and a 32-pixel
 		// texture, x = 1920 - 480 - 16 = 1424.
-		float s_Width = Screen.width - Screen.width/4 - crosshairImage.width/2;
-		float s_Height = Screen.height/4 - crosshairImage.height/2;
+		float crosshairX = Screen.width - Screen.width/4 - crosshairImage.width/2;
+		float crosshairY = Screen.height/4 - crosshairImage.height/2;
 		
 		GUI.skin = customSkin;
 		GUI.color = Color.yellow;
@@ -213,7 +213,7 @@ public class Player2 : MonoBehaviour
 		GUI.Label(new Rect(Screen.width/2 + 20, 30, 1000, 300), "Health: " + health);
 		GUI.Label(new Rect(Screen.width - 100, 30, 1000, 300), "Kills: " + GlobalValues.kills2);
 		GUI.Label(new Rect(Screen.width - 100, 10, 1000, 300), "Deaths: " + GlobalValues.deaths2);
-		GUI.DrawTexture(new Rect(s_Width, s_Height, crosshairImage.width, crosshairImage.height), crosshairImage);
+		GUI.DrawTexture(new Rect(crosshairX, crosshairY, crosshairImage.width, crosshairImage.height), crosshairImage);
 		if (gameOver == true) 
 		{
 			GUI.Label (new Rect( Screen.width/2 - 350, 80, 600, 70), "Player 2 Wins with " + GlobalValues.kills2 +" kills!");

@@ -99,8 +99,8 @@ public class Player2Flag : MonoBehaviour {
 	{
 		// Absolute stick values are used as a dead zone: deflections of 0.05 or less are ignored
 		// in the single-axis modes.
-		float x = Mathf.Abs(Input.GetAxis("Joy X2"));
-		float y = Mathf.Abs(Input.GetAxis("Joy Y2"));
+		float joyX = Mathf.Abs(Input.GetAxis("Joy X2"));
+		float joyY = Mathf.Abs(Input.GetAxis("Joy Y2"));
 		
 		// Escape is checked every frame, so holding it reloads the menu scene from any state.
 		if (Input.GetKey (KeyCode.Escape)){
@@ -122,7 +122,7 @@ public class Player2Flag : MonoBehaviour {
 		}
 		else if (axes == RotationAxes.MouseX)
 		{
-			if (x > 0.05)
+			if (joyX > 0.05)
 				transform.Rotate(0, Input.GetAxis("Joy X2") * joysensitivityX, 0);
 			
 			
@@ -130,7 +130,7 @@ public class Player2Flag : MonoBehaviour {
 		}
 		else
 		{
-			if (y > 0.05)
+			if (joyY > 0.05)
 				rotationY += Input.GetAxis("Joy Y2") * joysensitivityY;
 			
 			rotationY += Input.GetAxis("Mouse Y2") * mousesensitivityY;

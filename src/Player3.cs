@@ -86,8 +86,8 @@ public class Player3 : MonoBehaviour {
 		{
 			
 			// Absolute values act as a 0.05 dead zone in the single-axis modes.
-			float x = Mathf.Abs(Input.GetAxis("Joy X3"));
-			float y = Mathf.Abs(Input.GetAxis("Joy Y3"));
+			float joyX = Mathf.Abs(Input.GetAxis("Joy X3"));
+			float joyY = Mathf.Abs(Input.GetAxis("Joy Y3"));
 			
 			if (Input.GetKey (KeyCode.Escape)){
 				Application.LoadLevel("mainMenu");
@@ -106,7 +106,7 @@ public class Player3 : MonoBehaviour {
 			}
 			else if (axes == RotationAxes.MouseX)
 			{
-				if (x > 0.05)
+				if (joyX > 0.05)
 					transform.Rotate(0, Input.GetAxis("Joy X3") * joysensitivityX, 0);
 				
 				
@@ -114,7 +114,7 @@ public class Player3 : MonoBehaviour {
 			}
 			else
 			{
-				if (y > 0.05)
+				if (joyY > 0.05)
 					rotationY += Input.GetAxis("Joy Y3") * joysensitivityY;
 				
 				rotationY += Input.GetAxis("Mouse Y3") * mousesensitivityY;

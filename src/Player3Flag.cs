@@ -100,8 +100,8 @@ public class Player3Flag : MonoBehaviour {
 		{
 			
 			// These magnitudes give a 0.05 dead zone in the single-axis look modes.
-			float x = Mathf.Abs(Input.GetAxis("Joy X3"));
-			float y = Mathf.Abs(Input.GetAxis("Joy Y3"));
+			float joyX = Mathf.Abs(Input.GetAxis("Joy X3"));
+			float joyY = Mathf.Abs(Input.GetAxis("Joy Y3"));
 			
 			if (Input.GetKey (KeyCode.Escape)){
 				Application.LoadLevel("mainMenu");
@@ -119,7 +119,7 @@ public class Player3Flag : MonoBehaviour {
 			}
 			else if (axes == RotationAxes.MouseX)
 			{
-				if (x > 0.05)
+				if (joyX > 0.05)
 					transform.Rotate(0, Input.GetAxis("Joy X3") * joysensitivityX, 0);
 				
 				
@@ -127,7 +127,7 @@ public class Player3Flag : MonoBehaviour {
 			}
 			else
 			{
-				if (y > 0.05)
+				if (joyY > 0.05)
 					rotationY += Input.GetAxis("Joy Y3") * joysensitivityY;
 				
 				rotationY += Input.GetAxis("Mouse Y3") * mousesensitivityY;

@@ -87,8 +87,8 @@ public class Player4 : MonoBehaviour
     
     void Look() {
         // These magnitudes serve only as a 0.05 joystick dead zone in the MouseX and MouseY modes.
-        float rotX = Mathf.Abs(Input.GetAxis("Joy X4"));
-        float rotY = Mathf.Abs(Input.GetAxis("Joy Y4"));
+        float joyX = Mathf.Abs(Input.GetAxis("Joy X4"));
+        float joyY = Mathf.Abs(Input.GetAxis("Joy Y4"));
         
         // Update keeps running when timeScale is 0, so Escape still returns to the menu after the
         // game is frozen.
@@ -114,7 +114,7 @@ public class Player4 : MonoBehaviour
         else if (axes == RotationAxes.MouseX)
 
         {
-            if (rotX > 0.05)
+            if (joyX > 0.05)
                 transform.Rotate(0, Input.GetAxis("Joy X4") * joysensitivityX, 0);
 
             transform.Rotate(0, Input.GetAxis("Mouse X4") * mousesensitivityX, 0);
@@ -123,7 +123,7 @@ public class Player4 : MonoBehaviour
         else
 
         {
-            if (rotY > 0.05)
+            if (joyY > 0.05)
                 rotationY += Input.GetAxis("Joy Y4") * joysensitivityY;
 
             rotationY += Input.GetAxis("Mouse Y4") * mousesensitivityY;
@@ -218,16 +218,16 @@ public class Player4 : MonoBehaviour
     void OnGUI()
     {
         // Integer division places the crosshair on the centre of the lower-right quarter. At
-        // 1920x1080 with a 64 px image, xMin is 1440-32=1408 and yMin is 810-32=778.
-        float xMin = (Screen.width - Screen.width / 4) - crosshairImage.width / 2;
-        float yMin = (Screen.height / 4 + Screen.height / 2) - crosshairImage.height / 2;
+        // 1920x1080 with a 64 px image, crosshairX is 1440-32=1408 and crosshairY is 810-32=778.
+        float crosshairX = (Screen.width - Screen.width / 4) - crosshairImage.width / 2;
+        float crosshairY = (Screen.height / 4 + Screen.height / 2) - crosshairImage.height / 2;
 
         GUI.skin = customSkin;
         GUI.color = Color.blue;
         GUI.Label(new Rect(Screen.width / 2 + 20, Screen.height / 2 + 30, 1000, 300), "Health: " + health);
         GUI.Label(new Rect(Screen.width - 100, Screen.height / 2 + 30, 1000, 300), "Kills: " + GlobalValues.kills4);
         GUI.Label(new Rect(Screen.width - 100, Screen.height / 2 + 10, 1000, 300), "Deaths: " + GlobalValues.deaths4);
-        GUI.DrawTexture(new Rect(xMin, yMin, crosshairImage.width, crosshairImage.height), crosshairImage);
+        GUI.DrawTexture(new Rect(crosshairX, crosshairY, crosshairImage.width, crosshairImage.height), crosshairImage);
         if (gameOver)
         {
             GUI.Label(new Rect(Screen.width / 2 - 350, 80, 600, 70), "Player 4 Wins with " + GlobalValues.kills4 + " kills!");

@@ -103,8 +103,8 @@ public class Player4Flag : MonoBehaviour
     }
     
     void Look() {
-        float rotX = Mathf.Abs(Input.GetAxis("Joy X4"));
-        float rotY = Mathf.Abs(Input.GetAxis("Joy Y4"));
+        float joyX = Mathf.Abs(Input.GetAxis("Joy X4"));
+        float joyY = Mathf.Abs(Input.GetAxis("Joy Y4"));
         
         // Escape is polled here every frame, even while timeScale is 0.
         if (Input.GetKey(KeyCode.Escape)){
@@ -126,7 +126,7 @@ public class Player4Flag : MonoBehaviour
         else if (axes == RotationAxes.MouseX)
 
         {
-            if (rotX > 0.05)
+            if (joyX > 0.05)
                 transform.Rotate(0, Input.GetAxis("Joy X4") * joysensitivityX, 0);
 
             transform.Rotate(0, Input.GetAxis("Mouse X4") * mousesensitivityX, 0);
@@ -135,7 +135,7 @@ public class Player4Flag : MonoBehaviour
         else
 
         {
-            if (rotY > 0.05)
+            if (joyY > 0.05)
                 rotationY += Input.GetAxis("Joy Y4") * joysensitivityY;
 
             rotationY += Input.GetAxis("Mouse Y4") * mousesensitivityY;
@@ -234,9 +234,9 @@ public class Player4Flag : MonoBehaviour
 
     void OnGUI()
     {
-        // At 1280x720 with a 32 px image, xMin is 960-16=944 and yMin is 540-16=524.
-        float xMin = (Screen.width - Screen.width / 4) - crosshairImage.width / 2;
-        float yMin = (Screen.height / 4 + Screen.height / 2) - crosshairImage.height / 2;
+        // At 1280x720 with a 32 px image, crosshairX is 960-16=944 and crosshairY is 540-16=524.
+        float crosshairX = (Screen.width - Screen.width / 4) - crosshairImage.width / 2;
+        float crosshairY = (Screen.height / 4 + Screen.height / 2) - crosshairImage.height / 2;
 
         GUI.skin = customSkin;
         GUI.color = Color.blue;
@@ -246,7 +246,7 @@ public class Player4Flag : MonoBehaviour
         GUI.Label(new Rect(Screen.width / 2 + 20, Screen.height / 2 + 10, 1000, 300), "Score: " + roundedSeconds);
         GUI.Label(new Rect(Screen.width - 100, Screen.height / 2 + 30, 1000, 300), "Kills: " + GlobalValues.kills4);
         GUI.Label(new Rect(Screen.width - 100, Screen.height / 2 + 10, 1000, 300), "Deaths: " + GlobalValues.deaths4);
-        GUI.DrawTexture(new Rect(xMin, yMin, crosshairImage.width, crosshairImage.height), crosshairImage);
+        GUI.DrawTexture(new Rect(crosshairX, crosshairY, crosshairImage.width, crosshairImage.height), crosshairImage);
         if (isPaused)
         {
             GUI.color = Color.cyan;
