@@ -1,4 +1,4 @@
-using UnityEngine;   //Imports the Unity API -- provides access to Unity's features
+using UnityEngine;
 /// <summary>
 /// Player 4's controller for movement, look, damage, death and HUD. It reads only the input axes
 /// and buttons whose names end in 4.

@@ -1,4 +1,4 @@
-using UnityEngine;   //Imports the Unity API -- provides access to Unity's features
+using UnityEngine;
 /// <summary>
 /// Flag-mode variant of Player4 with the same movement and look, plus flag carrying and a score
 /// that grows while the flag is held.
